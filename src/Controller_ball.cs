@@ -182,7 +182,7 @@ public 	Rigidbody bonus_type_object;
 							Destroy (gameObject);
 							// Resetting the level and saving scores must happen before the menu
 							// scene loads.
-							Controller_player.level = 1;
+							Controller_settings.level = 1;
               Controller_highscores.SaveScores();
               Application.LoadLevel(0);
 					}

@@ -29,7 +29,7 @@ public class Controller_special_block_bullet : MonoBehaviour {
 		else{
 			print ("GAME OVER");
 			Destroy (gameObject);					
-			Controller_player.level =1;
+			Controller_settings.level =1;
 			Application.LoadLevel(0);
 		}
 

@@ -42,9 +42,11 @@ namespace UnityEngine
 
 			// Pairs of colliders whose boxes began to overlap
 			List<Collider> colliders = new List<Collider>();
-			foreach (GameObject gameObject in scene)
-				if (gameObject.GetComponent(typeof(Collider)) != null)
-					colliders.Add((Collider) gameObject.GetComponent(typeof(Collider)));
+			foreach (GameObject gameObject in scene) {
+				Collider collider = (Collider) gameObject.GetComponent(typeof(Collider));
+				if (collider != null)
+					colliders.Add(collider);
+			}
 			HashSet<(Collider, Collider)> touchingNow = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)

@@ -37,7 +37,10 @@ namespace UnityEngine
 
 		public static void SetString (string key, string value)
 		{
-			Prefs[key] = value;
+			// The menu sets the name every frame: the file is written only when something changes
+			if (value == GetString(key) && HasKey(key))
+				return;
+			prefs[key] = value;
 			File.WriteAllText(path, JsonSerializer.Serialize(prefs));
 		}
 

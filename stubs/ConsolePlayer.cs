@@ -48,7 +48,7 @@ namespace UnityEngine
 				if (!int.TryParse(text, out frames))
 					frames = 1;
 				for (int i = 0; i < frames && !Engine.quit; i++)
-					Engine.Frame();
+					Engine.Frame(i == frames - 1);
 				return Engine.screen;
 			}
 			return "Commands: type TEXT, click TEXT, down KEY, up KEY, wait N (keys: LeftArrow, RightArrow, LeftShift, Space)";

@@ -30,7 +30,8 @@ namespace UnityEngine
 			scenes[index]();
 		}
 
-		public static void Frame ()
+		// The screen is drawn where it is asked for: in the last frame of a wait
+		public static void Frame (bool draw)
 		{
 			List<GameObject> objects = new List<GameObject>(scene);
 			foreach (GameObject gameObject in objects)
@@ -67,7 +68,8 @@ namespace UnityEngine
 			GUI.drawn.Clear();
 			foreach (GameObject gameObject in objects)
 				Send(gameObject, "OnGUI");
-			screen = ConsolePlayer.Draw();
+			if (draw)
+				screen = ConsolePlayer.Draw();
 
 			foreach (GameObject gameObject in destroyed)
 				scene.Remove(gameObject);

@@ -38,10 +38,8 @@ public class GameTests : System.IDisposable
 
 	static T Get<T> () where T : Component
 	{
-		foreach (GameObject gameObject in Engine.scene)
-			if (gameObject.GetComponent(typeof(T)) != null)
-				return (T) gameObject.GetComponent(typeof(T));
-		return null;
+		GameObject found = Engine.scene.Find(gameObject => gameObject.GetComponent(typeof(T)) != null);
+		return found == null ? null : (T) found.GetComponent(typeof(T));
 	}
 
 	static int Count (string name)

@@ -70,19 +70,18 @@ public 	Rigidbody bonus_type_object;
 	{
 	// Paddle check 
 				if (otherObject.gameObject.tag == "player") {
-					// Half the paddle's x scale, compared against absolute ball x rather than an
-					// offset from the paddle centre.
+					// Half the paddle's x scale: how far each half reaches from the paddle centre.
 					float paddleX = (otherObject.gameObject.transform.localScale.x)/2;
 					// Ball x from the paddle centre up to half its width sets a rightward bounce.
-					if( transform.position.x >= otherObject.gameObject.transform.position.x && transform.position.x < paddleX ) {
+					if( transform.position.x >= otherObject.gameObject.transform.position.x && transform.position.x < otherObject.gameObject.transform.position.x + paddleX ) {
 						// if ball is on the right bounce it to the right	
 						bottom_right = true;
 						bottom_left = false;
 					}
 				
-					// Ball x from half to the full paddle width sets a leftward bounce; outside
-					// both ranges neither flag changes.
-					if( transform.position.x >= paddleX && transform.position.x <= otherObject.gameObject.transform.localScale.x) {
+					// Ball x from half the width left of the centre up to the centre sets a leftward
+					// bounce; outside both ranges neither flag changes.
+					if( transform.position.x >= otherObject.gameObject.transform.position.x - paddleX && transform.position.x < otherObject.gameObject.transform.position.x) {
 						// if ball is on the left bounce it to the left
 						bottom_right = false;
 						bottom_left = true;

@@ -38,7 +38,7 @@ public class Controller_player : MonoBehaviour {
 	public Material normal_player;
 	public GUISkin theme;
 
-	public void Start () {
+	public void Awake () {
 
 		blocks_counter =0;
 		score = 0;

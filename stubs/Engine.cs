@@ -33,13 +33,19 @@ namespace UnityEngine
 		// The screen is drawn where it is asked for: in the last frame of a wait
 		public static void Frame (bool draw)
 		{
+			// Every new script wakes before any of them starts
 			List<GameObject> objects = new List<GameObject>(scene);
+			List<Component> starting = new List<Component>();
 			foreach (GameObject gameObject in objects)
 				foreach (Component component in gameObject.components.ToArray())
 					if (component is MonoBehaviour && started.Add(component)) {
-						Send(component, "Main");
-						Send(component, "Start");
+						Send(component, "Awake");
+						starting.Add(component);
 					}
+			foreach (Component component in starting) {
+				Send(component, "Main");
+				Send(component, "Start");
+			}
 
 			// Pairs of colliders whose boxes began to overlap
 			List<Collider> colliders = new List<Collider>();

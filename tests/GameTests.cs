@@ -84,6 +84,13 @@ public class GameTests : System.IDisposable
 		Assert.Contains("Current Score: 0/" + blocks, Load(level));
 		Assert.Equal(blocks, Controller_player.blocks_counter);
 		Assert.Equal(blocks, Count("Block"));
+
+		// The generator may start before the paddle
+		Engine.Load(level);
+		GameObject generator = Engine.scene.Find(gameObject => gameObject.name == "Block generator");
+		Engine.scene.Remove(generator);
+		Engine.scene.Insert(0, generator);
+		Assert.Contains("Current Score: 0/" + blocks, Do("wait"));
 	}
 
 	[Fact]
@@ -117,9 +124,21 @@ public class GameTests : System.IDisposable
 		Do("wait 3");
 		Assert.True(ball.bottom_left);
 
+		// A paddle away from the middle sends the ball up to the side of it that the ball lands on
+		Controller_player player = Get<Controller_player>();
+		Put(player, 9, player.transform.position.y);
+		Put(ball, 10, -11.1f);
+		Do("wait 3");
+		Assert.True(ball.top_right);
+		ball.top_right = false;
+		ball.bottom_right = true;
+		Put(ball, 8, -11.1f);
+		Do("wait 3");
+		Assert.True(ball.top_left);
+
 		Controller_mainmenu.total_score = 0;
 		Controller_player.score = 4;
-		ball.bottom_left = false;
+		ball.top_left = false;
 		ball.top_right = true;
 		Put(ball, 0, 5);
 		Do("wait 3");

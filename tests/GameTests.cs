@@ -87,7 +87,7 @@ public class GameTests : System.IDisposable
 
 		// The generator may start before the paddle
 		Engine.Load(level);
-		GameObject generator = Engine.scene.Find(gameObject => gameObject.name == "Block generator");
+		GameObject generator = Get<Controller_generate_blocks>().gameObject;
 		Engine.scene.Remove(generator);
 		Engine.scene.Insert(0, generator);
 		Assert.Contains("Current Score: 0/" + blocks, Do("wait"));

@@ -37,30 +37,28 @@ public 	Rigidbody bonus_type_object;
 	
 	public virtual void Update ()
 	{
-				bool move = true;
 				// Distance per frame scales with frame time, so ball speed stays the same at any
 				// frame rate.
 				float moveMore = ballSpeed*Time.deltaTime;
 
 		// movin balls diagonally after collision with the paddle
-			if (bottom_right == move) {
+			if (bottom_right) {
 				transform.Translate (Vector3.down*moveMore);
 				transform.Translate (Vector3.right*moveMore);
 			}
 			
-			if (bottom_left == move) {
+			if (bottom_left) {
 				transform.Translate (Vector3.down*moveMore);
 				transform.Translate (Vector3.left*moveMore);
 			}
 			
-			if (top_right == move) {
-				// Down times -1 moves the ball up.
-				transform.Translate (Vector3.down*moveMore*-1);
+			if (top_right) {
+				transform.Translate (Vector3.up*moveMore);
 				transform.Translate (Vector3.right*moveMore);
 			}
 			
-			if (top_left == move) {
-				transform.Translate (Vector3.down*moveMore*-1);
+			if (top_left) {
+				transform.Translate (Vector3.up*moveMore);
 				transform.Translate (Vector3.left*moveMore);
 			}
 	}
@@ -71,9 +69,9 @@ public 	Rigidbody bonus_type_object;
 	// Paddle check 
 				if (otherObject.gameObject.tag == "player") {
 					// Half the paddle's x scale: how far each half reaches from the paddle centre.
-					float paddleX = (otherObject.gameObject.transform.localScale.x)/2;
+					float halfWidth = otherObject.gameObject.transform.localScale.x/2;
 					// Ball x from the paddle centre up to half its width sets a rightward bounce.
-					if( transform.position.x >= otherObject.gameObject.transform.position.x && transform.position.x < otherObject.gameObject.transform.position.x + paddleX ) {
+					if( transform.position.x >= otherObject.gameObject.transform.position.x && transform.position.x < otherObject.gameObject.transform.position.x + halfWidth ) {
 						// if ball is on the right bounce it to the right	
 						bottom_right = true;
 						bottom_left = false;
@@ -81,7 +79,7 @@ public 	Rigidbody bonus_type_object;
 				
 					// Ball x from half the width left of the centre up to the centre sets a leftward
 					// bounce; outside both ranges neither flag changes.
-					if( transform.position.x >= otherObject.gameObject.transform.position.x - paddleX && transform.position.x < otherObject.gameObject.transform.position.x) {
+					if( transform.position.x >= otherObject.gameObject.transform.position.x - halfWidth && transform.position.x < otherObject.gameObject.transform.position.x) {
 						// if ball is on the left bounce it to the left
 						bottom_right = false;
 						bottom_left = true;
@@ -160,12 +158,11 @@ public 	Rigidbody bonus_type_object;
 						newPosition.y = playerY;
 						transform.position = newPosition;
 						// The ball is kept on the same z plane as the blocks.
-						int playerZ = 5;  
 						newPosition = transform.position;
-						newPosition.z = playerZ;
+						newPosition.z = 5;
 						transform.position = newPosition;
 						
-						// and the direction to some random dir
+						// and the direction back to up and right
 						
 						top_left = false; 
 						top_right = true;

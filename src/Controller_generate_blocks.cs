@@ -30,7 +30,7 @@ public class Controller_generate_blocks : MonoBehaviour
 
 		row = 1;
 
-		generateEnemy(); // call the function
+		generateBlocks();
 		
 		// Index 2 is used, so the array needs at least three materials.
 		gameObject.renderer.material = block_materials[2];
@@ -44,16 +44,15 @@ public class Controller_generate_blocks : MonoBehaviour
 	/// <summary>
 	/// Lays out the grid for the current level; each block adds to blocks_counter.
 	/// </summary>
-	public virtual void generateEnemy ()
+	public virtual void generateBlocks ()
 	{
-		int yposition = 0;
         if(Controller_player.level == 1) {
 			for(int rows = 5 ; rows < 9 ; rows++) {
 				// Only even rows get blocks, e.g. level 1 gives rows 6 and 8 with 7 blocks each:
 				// 14 blocks.
 				if(rows % 2 == 0) {
 					for(int i = -3; i < 4; i++) {
-						printBlock(rows*1,yposition+(i*3));
+						placeBlock(rows,i*3);
 					}
 				}
 			}
@@ -64,7 +63,7 @@ public class Controller_generate_blocks : MonoBehaviour
 				if(rows % 2 == 0) {
 					// Level 2: rows 4, 6 and 8 with 11 blocks at x -15..15 step 3, making 33.
 					for(int i = -5; i < 6; i++) {
-						printBlock(rows*1,yposition+(i*3));
+						placeBlock(rows,i*3);
 					}
 				}
 			}
@@ -74,31 +73,26 @@ public class Controller_generate_blocks : MonoBehaviour
 			for(int rows = 5 ; rows < 9 ; rows++) {
 				// Level 3 fills every row 5 to 8 with 15 blocks 2 apart: 60 blocks.
 				for(int i = -7; i < 8; i++) {
-					printBlock(rows*1,yposition+(i*2));
+					placeBlock(rows,i*2);
 				}
 			}
 		}
 	}
 	
-	public virtual void printBlock (int rowlevel, int xposition)
+	public virtual void placeBlock (int rowlevel, int xposition)
 	{
-		Rigidbody new_block = null;
+		Rigidbody new_block = (Rigidbody) Instantiate(block, transform.position, transform.rotation);
 			
-			new_block = (Rigidbody) Instantiate(block, transform.position, transform.rotation);
-			
-			int xx = xposition;
 			Vector3 blockPosition = new_block.gameObject.transform.position;
-			blockPosition.x = xx;
+			blockPosition.x = xposition;
 	 		new_block.gameObject.transform.position = blockPosition;
 			
-			int yy = rowlevel;
 			blockPosition = new_block.gameObject.transform.position;
-			blockPosition.y = yy;
+			blockPosition.y = rowlevel;
 	 		new_block.gameObject.transform.position = blockPosition;
 		
-			int zz = 5; // the block will always be sitting on the same z-axis
 			blockPosition = new_block.gameObject.transform.position;
-			blockPosition.z = zz;
+			blockPosition.z = 5; // the block will always be sitting on the same z-axis
 	 		new_block.gameObject.transform.position = blockPosition;
 	 	  	new_block.gameObject.transform.parent = this.transform; // make it a child of blockGenerator
 			

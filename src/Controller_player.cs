@@ -68,8 +68,7 @@ public class Controller_player : MonoBehaviour {
 		// A player with the default prompt text as a name gets a random guest name from 100 to
 		// 998, since the int Range excludes its upper bound.
 		if(PlayerPrefs.GetString("pname") == "Please enter your name"){
-			int name_number =0;
-			name_number=  Random.Range(100, 999);
+			int name_number = Random.Range(100, 999);
 			PlayerPrefs.SetString("pname", "guest"+ name_number);
 		}
 	}
@@ -92,16 +91,14 @@ public class Controller_player : MonoBehaviour {
 		rightmost = GameObject.FindGameObjectWithTag("rightborder").transform.position.x - transform.localScale.x/2;
 
 			if (transform.position.x < leftmost) {
-				float temp_x = leftmost;
 				Vector3 temp_pos = transform.position; 
-				temp_pos.x = temp_x; 
+				temp_pos.x = leftmost; 
 				transform.position = temp_pos;
 			} 
 
 	if (transform.position.x > rightmost) {
-			float temp_x =  rightmost;
 			Vector3 temp_pos = transform.position; 
-			temp_pos.x = temp_x; 
+			temp_pos.x = rightmost; 
 			transform.position = temp_pos;
 		}
 
@@ -116,16 +113,14 @@ public class Controller_player : MonoBehaviour {
 
 		// If both flags are set, the smaller width of 3 wins because it is applied last.
 		if (playerBigger == true) {
-			float temp_x= 6;
-			Vector3 temp_pos = transform.localScale; 
-			temp_pos.x = temp_x; 
-			transform.localScale = temp_pos;
+			Vector3 scale = transform.localScale; 
+			scale.x = 6; 
+			transform.localScale = scale;
 		}
 		if (playerSmaller == true) {
-			float temp_x = 3;
-			Vector3 temp_pos = transform.localScale; 
-			temp_pos.x = temp_x; 
-			transform.localScale = temp_pos;
+			Vector3 scale = transform.localScale; 
+			scale.x = 3; 
+			transform.localScale = scale;
 		}
 	}
 	public void OnGUI () { 

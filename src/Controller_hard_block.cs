@@ -9,7 +9,7 @@ public class Controller_hard_block : MonoBehaviour
 	public float leftmost;
 	public float rightmost;
 	
-	// Hard Block's materials: Green and Red
+	// Hard Block's materials: Green and Black
 	public Material green_material;
 	public Material black_material;
 	

@@ -14,15 +14,15 @@ public class Controller_special_block_bullet : MonoBehaviour {
 		transform.Translate (Vector3.down*.2f);
 	}
 	public void OnTriggerEnter(Collider otherObject){
-		// This else belongs to the lives check, so a collision with any tag ends the game once
-		// lives reach zero.
+		// This else belongs to the lives check, so only a hit on the paddle with no lives left
+		// ends the game.
 		if(otherObject.gameObject.tag =="player")		
 		if(Controller_player.lives > 0){
 			Controller_player.lives -=1;
 			Destroy (gameObject);					
 			
 			// Show the remaining lives in red and spawn the bonus object where the projectile hit.
-			Controller_display_bonus.bonus_message = "" + Controller_player.lives+ " Lives Left";
+			Controller_display_bonus.bonus_message = Controller_player.lives+ " Lives Left";
 			Controller_display_bonus.message_color = Color.red;
 			Instantiate(bonus_type_object, transform.position, transform.rotation);
 		}

@@ -19,7 +19,7 @@ public class Controller_bullet : MonoBehaviour
 	{
 		
 		// Moves one unit up per frame regardless of frame time.
-		transform.Translate(Vector3.up*1);
+		transform.Translate(Vector3.up);
 				
 	}
 	

@@ -15,14 +15,12 @@ public class Controller_display_bonus : MonoBehaviour
 	{
 		guiText.text = bonus_message;
 		guiText.material.color = message_color;
-		float xp = 0.45f;
 		Vector3 messagePosition = transform.position;
-		messagePosition.x = xp;
+		messagePosition.x = 0.45f;
 		transform.position = messagePosition;
 		
-		float yp = 0.12f;
 		messagePosition = transform.position;
-		messagePosition.y = yp;
+		messagePosition.y = 0.12f;
 		transform.position = messagePosition;
 	}
 	

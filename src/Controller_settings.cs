@@ -31,10 +31,8 @@ public class Controller_settings : MonoBehaviour {
 
 	}
 	public  void OnGUI(){ 
-		float origin_x= 0;
-		float origin_y= 0;
-		origin_x= Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).x;
-		origin_y= Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).y;
+		float origin_x= Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).x;
+		float origin_y= Camera.main.WorldToScreenPoint(new Vector3(0,0,0)).y;
 		GUI.skin = theme;
 		if(mainmenu_message != null)
 		GUI.Label (new Rect (origin_x-150, origin_y-280, 800, 30), mainmenu_message); 

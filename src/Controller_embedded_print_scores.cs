@@ -35,8 +35,8 @@ public class Controller_embedded_print_scores : MonoBehaviour
   			// if there's name array then already add the name
   			// and update the highscores values
 
-  			foreach(string names in PlayerPrefsX.GetStringArray("Names")) {
-				if(names == playerNameToSave) 
+  			foreach(string name in PlayerPrefsX.GetStringArray("Names")) {
+				if(name == playerNameToSave) 
 					playerDefined = true; 
 			}
   			
@@ -64,8 +64,8 @@ public class Controller_embedded_print_scores : MonoBehaviour
   			// update the highscores
   			if(PlayerPrefs.HasKey("pname")) {
   				// GetInt returns 0 for a name with no score yet, so any positive score is saved.
-  				int prevCounter = PlayerPrefs.GetInt(playerNameToSave);
-  				if(totalScoreToBeSaved > prevCounter)
+  				int prevScore = PlayerPrefs.GetInt(playerNameToSave);
+  				if(totalScoreToBeSaved > prevScore)
   					PlayerPrefs.SetInt(playerNameToSave, totalScoreToBeSaved);
   			}
   		}

@@ -38,9 +38,8 @@ public class Controller_highscores : MonoBehaviour
 	// Calls the embedded class
 	public virtual void SaveScore ()
 	{
-		Controller_embedded_print_scores MyObject;
-		MyObject = Camera.main.gameObject.GetComponent(typeof(Controller_embedded_print_scores)) as Controller_embedded_print_scores;
-		MyObject.SaveScores();
+		Controller_embedded_print_scores embeddedScores = Camera.main.gameObject.GetComponent(typeof(Controller_embedded_print_scores)) as Controller_embedded_print_scores;
+		embeddedScores.SaveScores();
 	}
 	
 	/// <summary>
@@ -51,12 +50,12 @@ public class Controller_highscores : MonoBehaviour
 		Hashtable dicScores = new Hashtable();
 		UnityScript.Lang.Array sortedValues = new UnityScript.Lang.Array();
 		
-		foreach(string names in PlayerPrefsX.GetStringArray("Names")) {
-			int value = PlayerPrefs.GetInt(names);
+		foreach(string name in PlayerPrefsX.GetStringArray("Names")) {
+			int value = PlayerPrefs.GetInt(name);
 									
 			// Hashtable.Add throws on a duplicate key, so a name repeated in the stored list
 			// breaks this.
-			dicScores.Add(names, value);
+			dicScores.Add(name, value);
 			sortedValues.Push(value);
 		}
 	    sortedValues.sort();
@@ -75,9 +74,9 @@ public class Controller_highscores : MonoBehaviour
 
 		// Removes those repeated lines while keeping order.
 		List<string> values=new List<string>();
-		foreach(string test in myArrayOfHighScores) {
-			if(!values.Contains(test)) {
-				values.Add(test);
+		foreach(string line in myArrayOfHighScores) {
+			if(!values.Contains(line)) {
+				values.Add(line);
 			}
 		}//foreach
 		
@@ -89,7 +88,7 @@ public class Controller_highscores : MonoBehaviour
 			maxNames = values.Count;
 		
 		for(int i=0; i < maxNames; i++)
-			myOutput += values[i].ToString() + "\n\n";
+			myOutput += values[i] + "\n\n";
 		
 		print(myOutput);
 		
@@ -111,8 +110,8 @@ public class Controller_highscores : MonoBehaviour
   			// if there's name array then already add the name
   			// and update the highscores values
 
-  			foreach(string names in PlayerPrefsX.GetStringArray("Names")) {
-				if(names == playerNameToSave) 
+  			foreach(string name in PlayerPrefsX.GetStringArray("Names")) {
+				if(name == playerNameToSave) 
 					playerDefined = true; 
 			}
   			
@@ -137,8 +136,8 @@ public class Controller_highscores : MonoBehaviour
 
   			// update the highscores
   			if(PlayerPrefs.HasKey("pname")) {
-  				int prevCounter = PlayerPrefs.GetInt(playerNameToSave);
-  				if(totalScoreToBeSaved > prevCounter)
+  				int prevScore = PlayerPrefs.GetInt(playerNameToSave);
+  				if(totalScoreToBeSaved > prevScore)
   					PlayerPrefs.SetInt(playerNameToSave, totalScoreToBeSaved);
   			}
   		}

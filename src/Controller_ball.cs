@@ -70,8 +70,9 @@ public 	Rigidbody bonus_type_object;
 				if (otherObject.gameObject.tag == "player") {
 					// Half the paddle's x scale: how far each half reaches from the paddle centre.
 					float halfWidth = otherObject.gameObject.transform.localScale.x/2;
+					float paddleCentre = otherObject.gameObject.transform.position.x;
 					// Ball x from the paddle centre up to half its width sets a rightward bounce.
-					if( transform.position.x >= otherObject.gameObject.transform.position.x && transform.position.x < otherObject.gameObject.transform.position.x + halfWidth ) {
+					if( transform.position.x >= paddleCentre && transform.position.x < paddleCentre + halfWidth ) {
 						// if ball is on the right bounce it to the right	
 						bottom_right = true;
 						bottom_left = false;
@@ -79,7 +80,7 @@ public 	Rigidbody bonus_type_object;
 				
 					// Ball x from half the width left of the centre up to the centre sets a leftward
 					// bounce; outside both ranges neither flag changes.
-					if( transform.position.x >= otherObject.gameObject.transform.position.x - halfWidth && transform.position.x < otherObject.gameObject.transform.position.x) {
+					if( transform.position.x >= paddleCentre - halfWidth && transform.position.x < paddleCentre) {
 						// if ball is on the left bounce it to the left
 						bottom_right = false;
 						bottom_left = true;
